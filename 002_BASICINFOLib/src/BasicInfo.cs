@@ -10,7 +10,7 @@ namespace BASICINFOLib
     /// <summary>
     /// Lets `new BasicInfo()` create a BasicInfoClass instance.
     /// </summary>
-    [CoClass(typeof(BasicInfoClass))]
+    [ComImport, CoClass(typeof(BasicInfoClass))]
     [Guid("5B296B9D-F61F-4A44-8CD6-09C47240B100")]
     public interface BasicInfo : _DBasicInfo, _DBasicInfoEvents_Event
     {
@@ -67,6 +67,11 @@ namespace BASICINFOLib
 
     [Guid("3267073A-8389-4136-A4C0-B9ABBF731060"), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface _DBasicInfoEvents
+    {
+    }
+
+    [ComVisible(false), ComEventInterface(typeof(_DBasicInfoEvents), typeof(_DBasicInfoEvents_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _DBasicInfoEvents_Event
     {
     }
 

@@ -5,6 +5,18 @@ namespace PCDIAGLib
     using System.Runtime.CompilerServices;
     using System.Collections;
 
+    #region _DPCDiagEvents Interface
+    [Guid("5B0F8510-683D-4BA3-B616-D04A62FA1D3E"), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
+    public interface _DPCDiagEvents
+    {
+    }
+    #endregion
+    #region _DPCDiagEvents_Event Interface
+    [ComVisible(false), ComEventInterface(typeof(_DPCDiagEvents), typeof(_DPCDiagEvents_EventProvider)), TypeLibType(TypeLibTypeFlags.FHidden)]
+    public interface _DPCDiagEvents_Event
+    {
+    }
+    #endregion
     #region _DPCDiagEvents_SinkHelper class
     [TypeLibType(TypeLibTypeFlags.FHidden), ClassInterface(ClassInterfaceType.None)]
     public sealed class _DPCDiagEvents_SinkHelper : _DPCDiagEvents
@@ -53,6 +65,29 @@ namespace PCDIAGLib
             Cleanup();
             GC.SuppressFinalize(this);
         }
+    }
+    sealed partial class _DPCDiagEvents_EventProvider
+    {
+        /// <summary>
+        /// Unadvises every sink and releases the connection point; without Init there is none.
+        /// </summary>
+        void Cleanup()
+        {
+            if (m_ConnectionPoint == null)
+                return;
+            foreach (_DPCDiagEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+                m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+            Marshal.ReleaseComObject(m_ConnectionPoint);
+            m_ConnectionPoint = null;
+            m_aEventSinkHelpers = null;
+        }
+    }
+    #endregion
+    #region PCDiag Interface
+    [ComImport, CoClass(typeof(PCDiagClass))]
+    [Guid("0EB29C72-BC08-49B6-ACAF-A2924D0710BF")]
+    public interface PCDiag : _DPCDiag, _DPCDiagEvents_Event
+    {
     }
     #endregion
     #region PCDiagClass
