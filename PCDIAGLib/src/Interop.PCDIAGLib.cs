@@ -42,7 +42,7 @@ namespace PCDIAGLib
             // If the control has no connection point for this IID, the failing HRESULT surfaces as
             // an exception and Init does not complete.
             m_ConnectionPointContainer.FindConnectionPoint( ref guidTemp, out cpLocal );
-            m_ConnectionPoint = ( System.Runtime.InteropServices.ComTypes.IConnectionPoint ) ( cpLocal );
+            m_ConnectionPoint = cpLocal;
             m_aEventSinkHelpers = new ArrayList();
         }
         private System.Runtime.InteropServices.ComTypes.IConnectionPointContainer m_ConnectionPointContainer;
