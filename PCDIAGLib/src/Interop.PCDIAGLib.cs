@@ -30,7 +30,7 @@ namespace PCDIAGLib
     }
     #endregion
     #region _DPCDiagEvents_EventProvider class
-    sealed partial class _DPCDiagEvents_EventProvider : _DPCDiagEvents_Event, IDisposable
+    sealed class _DPCDiagEvents_EventProvider : _DPCDiagEvents_Event, IDisposable
     {
         void Init()
         {
@@ -65,9 +65,6 @@ namespace PCDIAGLib
             Cleanup();
             GC.SuppressFinalize(this);
         }
-    }
-    sealed partial class _DPCDiagEvents_EventProvider
-    {
         /// <summary>
         /// Unadvises every sink and releases the connection point; without Init there is none.
         /// </summary>
