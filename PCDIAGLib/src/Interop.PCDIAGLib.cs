@@ -98,7 +98,6 @@ namespace PCDIAGLib
     public class PCDiagClass : _DPCDiag, PCDiag, _DPCDiagEvents_Event
     {
         
-        // Methods
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(1)]
         public virtual extern void DevMgmtMsc();
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(2)]
@@ -131,7 +130,6 @@ namespace PCDIAGLib
     [InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface _DPCDiag
     {
-        // Methods
         [DispId(1), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void DevMgmtMsc();
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall), DispId(2)]
